@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class VehicleDamage : MonoBehaviour {
+
+	public static int rst;
+}
