@@ -6,7 +6,7 @@ using System;
 namespace UnityEngine {
 
 	public class AndroidJavaObject {
-		protected string name;
+		string name;
 
 		public AndroidJavaObject (string className) {
 			name = className;
