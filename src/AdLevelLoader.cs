@@ -14,7 +14,7 @@ public class AdLevelLoader : MonoBehaviour
 	{
 		ads = true;
 		Progress = 0;
-		StartCoroutine (example(levels));
+		StartCoroutine (doLoadLevel(levels));
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class AdLevelLoader : MonoBehaviour
 		
 	}
 	
-	IEnumerator example (string name) {
+	IEnumerator doLoadLevel (string name) {
 		
 		float i=0.0f;
 		while (i < 6) {

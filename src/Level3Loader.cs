@@ -11,7 +11,7 @@ public class Level3Loader : MonoBehaviour {
 	void Start ()
 	{
 		Progress = 0;
-		StartCoroutine (example("level3"));
+		StartCoroutine (doLoadLevel("level3"));
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class Level3Loader : MonoBehaviour {
 		
 	}
 	
-	IEnumerator example (string name) {
+	IEnumerator doLoadLevel (string name) {
 
 		AsyncOperation async = SceneManager.LoadSceneAsync(name);
 		while(!async.isDone )

@@ -11,7 +11,7 @@ public class Level4Loader : MonoBehaviour {
 	void Start ()
 	{
 		Progress = 0;
-		StartCoroutine (example("level4"));
+		StartCoroutine (doLoadLevel("level4"));
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class Level4Loader : MonoBehaviour {
 		
 	}
 	
-	IEnumerator example (string name) {
+	IEnumerator doLoadLevel (string name) {
 		AsyncOperation async = SceneManager.LoadSceneAsync(name);
 		while(!async.isDone )
 		{

@@ -11,7 +11,7 @@ public class Level5Loader : MonoBehaviour {
 	void Start ()
 	{
 		Progress = 0;
-		StartCoroutine (example("level5"));
+		StartCoroutine (doLoadLevel("level5"));
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class Level5Loader : MonoBehaviour {
 		
 	}
 	
-	IEnumerator example (string name) {
+	IEnumerator doLoadLevel (string name) {
 
 		AsyncOperation async = SceneManager.LoadSceneAsync(name);
 		while(!async.isDone )

@@ -11,7 +11,7 @@ public class Level6Loader : MonoBehaviour {
 	void Start ()
 	{
 		Progress = 0;
-		StartCoroutine (example("level6"));
+		StartCoroutine (doLoadLevel("level6"));
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class Level6Loader : MonoBehaviour {
 		
 	}
 	
-	IEnumerator example (string name) {
+	IEnumerator doLoadLevel (string name) {
 
 		AsyncOperation async = SceneManager.LoadSceneAsync(name);
 		while(!async.isDone )
