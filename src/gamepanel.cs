@@ -20,20 +20,20 @@ public class gamepanel : MonoBehaviour {
 	public  GameObject canvasfm;
 
 	public static bool check;
-	bool mh;
+	bool showAd;
 	// Use this for initialization
 	void Start () {
 		check = true;
 		Health = 1;
 		MaxHealth = 100;
 		StartCoroutine(timer());
-		mh = true;
+		showAd = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
-		// Checked every frame; mh limits the interstitial to one showing, whether the round is
+		// Checked every frame; showAd limits the interstitial to one showing, whether the round is
 		// lost or won.
 		if (Health < powermeter) {
 			check = false;
@@ -41,9 +41,9 @@ public class gamepanel : MonoBehaviour {
 			canvasfm.SetActive (false);
 			fmr.SetActive (true);
 			pnl.SetActive (true);
-			if (mh == true) {
+			if (showAd == true) {
 				GameObject.Find ("admob").GetComponent<GoogleMobileAdsDemoScript> ().ShowInterstitial ();
-				mh = false;
+				showAd = false;
 			}
 		}
 
@@ -57,9 +57,9 @@ public class gamepanel : MonoBehaviour {
 			canvasfm.SetActive (false);
 			pnl1.SetActive (true);
 			MadLevelManager.MadLevelProfile.SetCompleted(MadLevelManager.MadLevel.currentLevelName, true);
-			if (mh == true) {
+			if (showAd == true) {
 				GameObject.Find ("admob").GetComponent<GoogleMobileAdsDemoScript> ().ShowInterstitial ();
-				mh = false;
+				showAd = false;
 			}
 		}
 	}
