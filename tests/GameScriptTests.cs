@@ -11,15 +11,15 @@ using Xunit;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job runs from its start: the test holds what the scene would, plays frames of a quarter
+/// Each script runs from its start: the test holds what the scene would, plays frames of a quarter
 /// second and presses buttons by calling their handlers.
 /// </summary>
-public class JobTests {
+public class GameScriptTests {
 
 	StringWriter output = new StringWriter ();
 	GoogleMobileAdsDemoScript admob;
 
-	public JobTests () {
+	public GameScriptTests () {
 		Engine.Reset ();
 		Console.SetOut (output);
 		admob = new GameObject ("admob").AddComponent<GoogleMobileAdsDemoScript> ();
